@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class PauseScreen : MonoBehaviour {
+
+	public GameObject _settingsScreen;
+
+	public void ResumeGame()
+	{
+		FindObjectOfType<GameManager>().UnpauseGame();
+		gameObject.SetActive(false);
+	}
+
+	public void GoToSettings()
+	{
+		// Hidden before the settings screen opens, so only one screen is visible at a time.
+		gameObject.SetActive(false);
+		_settingsScreen.SetActive(true);
+	}
+
+	public void RestartMission()
+	{
+		FindObjectOfType<GameManager>().RestartMission();
+	}
+
+	public void GoToHangar()
+	{
+		FindObjectOfType<GameManager>().GoToHangar();
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class VaporGenerator : MonoBehaviour
+{
+    public LineRenderer trailMat;
+    public int trailStart = 100;
+    public int trailFull = 250;
+    void Update()
+    {
+        if (trailMat == null)
+        {
+            trailMat = GetComponent<LineRenderer>();
+        }
+        if (transform.position.y > trailFull)
+        {
+            // The Color constructor takes values from 0 to 1, so 255 saturates; above trailFull
+            // the trail starts opaque and fades to clear.
+            trailMat.SetColors(new Color(255, 255, 255, 255), new Color(0, 0, 0, 0));
+        }
+        else if (transform.position.y > trailStart)
+        {
+            // Integer division: 255/(250-100) is 1, so alpha rises from 0 at trailStart by 1 per
+            // unit of height.
+            trailMat.SetColors(new Color(255, 255, 255, 255/(trailFull-trailStart)*(transform.position.y - trailStart)), new Color(0, 0, 0, 0));
+
+        }
+        else
+        {
+            // Below trailStart the start alpha is 0, which hides the trail.
+            trailMat.SetColors(new Color(255, 255, 255, 0), new Color(0, 0, 0, 0));
+        }
+    }
+}

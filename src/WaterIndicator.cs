@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WaterIndicator : MonoBehaviour
+{
+	// Reference to the GO with helicopter logo
+	public GameObject _indicatorGO;
+	// Label that prints the current ammount of charges
+	public Text _label;
+	// Maximum amount of water charges
+	public int _charges = 5;
+
+	/// <summary>
+	/// Fixed at 5 and not read from _charges, so the label can start as 5/N.
+	/// </summary>
+	private int _chargesLeft = 5;
+
+	// ---- API
+
+	public void SpendCharge()
+	{
+		// No lower bound; spending past zero shows negative counts.
+		_chargesLeft--;
+		UpdateLabel();
+	}
+
+	// ---- MonoBehaviour API
+
+	void Start ()
+	{
+		_indicatorGO.SetActive(true);
+		UpdateLabel();
+	}
+
+	// ---- Private functions
+
+	private void UpdateLabel()
+	{
+		_label.text = _chargesLeft + "/" + _charges;
+	}
+}
