@@ -124,5 +124,6 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public void CheckPoint() {
+		checkPoint.Play();
 	}
 }

@@ -14,8 +14,7 @@ public class ThrottleReplicator : MonoBehaviour {
 			// Throttle moves 20% of the remaining gap per second toward the input, which gives a
 			// smooth lag; for example, a gap of 1 at 60 fps closes by about 0.0033 per frame.
 			throttle += (aircraft.inputThrottle_output - throttle) * Time.deltaTime * 0.2f;
-			// The return value is discarded, so throttle is not clamped here.
-			Mathf.Clamp(throttle, 0f, 1f);
+			throttle = Mathf.Clamp(throttle, 0f, 1f);
 		}
 	}
 }

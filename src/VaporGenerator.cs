@@ -19,9 +19,8 @@ public class VaporGenerator : MonoBehaviour
         }
         else if (transform.position.y > trailStart)
         {
-            // Integer division: 255/(250-100) is 1, so alpha rises from 0 at trailStart by 1 per
-            // unit of height.
-            trailMat.SetColors(new Color(255, 255, 255, 255/(trailFull-trailStart)*(transform.position.y - trailStart)), new Color(0, 0, 0, 0));
+            // Alpha rises from 0 at trailStart to 1 at trailFull.
+            trailMat.SetColors(new Color(255, 255, 255, (transform.position.y - trailStart)/(trailFull-trailStart)), new Color(0, 0, 0, 0));
 
         }
         else

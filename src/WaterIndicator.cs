@@ -11,9 +11,9 @@ public class WaterIndicator : MonoBehaviour
 	public int _charges = 5;
 
 	/// <summary>
-	/// Fixed at 5 and not read from _charges, so the label can start as 5/N.
+	/// Starts from _charges when the indicator starts.
 	/// </summary>
-	private int _chargesLeft = 5;
+	private int _chargesLeft;
 
 	// ---- API
 
@@ -28,6 +28,7 @@ public class WaterIndicator : MonoBehaviour
 
 	void Start ()
 	{
+		_chargesLeft = _charges;
 		_indicatorGO.SetActive(true);
 		UpdateLabel();
 	}
