@@ -8,18 +8,10 @@ public static class NativeNotificationAgent
 {
     public static event System.Action<Dictionary<string, string>> OnNotificationClicked;
 
-    // The first caller's object is kept across scene loads and found is set; a later one's object is destroyed.
+    // The same rule as NativeGCMAgent's: the first caller's object is kept, a later one's destroyed.
     public static void RetainGameObject(ref bool found, GameObject go)
     {
-        if (!found)
-        {
-            found = true;
-            Object.DontDestroyOnLoad(go);
-        }
-        else
-        {
-            Object.Destroy(go);
-        }
+        NativeGCMAgent.RetainGameObject(ref found, go);
     }
 
     // The user tapping a notification with these fields.
