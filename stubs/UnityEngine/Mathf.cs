@@ -58,7 +58,7 @@ namespace UnityEngine
             float temp = (currentVelocity + omega * change) * deltaTime;
             currentVelocity = (currentVelocity - omega * temp) * decay;
             float output = target + (change + temp) * decay;
-            if (target - current > 0f == output > target)
+            if (current < target && output > target || current > target && output < target)
             {
                 output = target;
                 currentVelocity = 0f;
