@@ -63,9 +63,8 @@ namespace UnityEngine
     public static class Screen
     {
         /// <summary>
-        /// The screen's size in pixels; set by the host.
+        /// The screen's height in pixels; set by the host.
         /// </summary>
-        public static int width { get; set; } = 1920;
         public static int height { get; set; } = 1080;
     }
 }

@@ -81,8 +81,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>
         /// Joins the one scene. With typeof(RectTransform) among the components the object is a UI
         /// object and carries a RectTransform in place of its Transform.
