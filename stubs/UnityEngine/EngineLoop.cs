@@ -64,10 +64,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject go in _objects.ToArray())
-            {
-                if (go.transform.parent == null) { DestroyObject(go); }
-            }
+            DestroyRoots(false);
             _objects.Clear();
             _behaviours.Clear();
             _coroutines.Clear();
@@ -171,9 +168,14 @@ namespace UnityEngine
         /// </summary>
         internal static void UnloadScene()
         {
+            DestroyRoots(true);
+        }
+
+        private static void DestroyRoots(bool spareKept)
+        {
             foreach (GameObject go in _objects.ToArray())
             {
-                if (go.transform.parent == null && !go._keptOnLoad) { DestroyObject(go); }
+                if (go.transform.parent == null && !(spareKept && go._keptOnLoad)) { DestroyObject(go); }
             }
         }
 
@@ -233,7 +235,6 @@ namespace UnityEngine
         {
             Coroutine coroutine = new Coroutine(owner, routine, name);
             _coroutines.Add(coroutine);
-            coroutine._lastFrame = _frame;
             Step(coroutine);
             return coroutine;
         }

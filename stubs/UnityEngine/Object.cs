@@ -184,10 +184,7 @@ namespace UnityEngine
         private static void Collect<T>(Transform node, List<T> found)
         {
             if (!node.gameObject.activeInHierarchy) { return; }
-            foreach (Component component in node.gameObject._components)
-            {
-                if (component is T match && !component._destroyed) { found.Add(match); }
-            }
+            found.AddRange(node.gameObject.GetComponents<T>());
             foreach (Transform child in node.Children) { Collect(child, found); }
         }
 
@@ -218,18 +215,19 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in EngineLoop.Objects)
-            {
-                if (go.activeInHierarchy && go.name == name) { return go; }
-            }
-            return null;
+            return FindActive(go => go.name == name);
         }
 
         public static GameObject FindWithTag(string tag)
         {
+            return FindActive(go => go.tag == tag);
+        }
+
+        private static GameObject FindActive(Predicate<GameObject> match)
+        {
             foreach (GameObject go in EngineLoop.Objects)
             {
-                if (go.activeInHierarchy && go.tag == tag) { return go; }
+                if (go.activeInHierarchy && match(go)) { return go; }
             }
             return null;
         }
