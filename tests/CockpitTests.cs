@@ -10,8 +10,6 @@ public class CockpitTests : EngineTest
     static T AddTo<T>(Component component) where T : Component { return component.gameObject.AddComponent<T>(); }
     static Vector3 Vector(float x, float y, float z) { return new Vector3(x, y, z); }
     static Transform At(string name, float x, float y, float z) { var point = new GameObject(name).transform; point.position = Vector(x, y, z); return point; }
-    static void Frame() { EngineLoop.RunFrame(0.02f); }
-    static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 0.01f); }
 
     [Fact]
     public void Job13_InstrumentsAndWidgetsShowTheirState()
@@ -44,11 +42,11 @@ public class CockpitTests : EngineTest
         for (int i = 0; i < 10; i++)
         {
             player.transform.position += Vector(0, 0, 0.2f);
-            Frame();
+            Run(0.02f);
         }
         Assert.True(altitude.text == "+120 m" && bar.value == 120 && speed.text == "019 knots");
         Assert.StartsWith("Throttle = 0.75\nAltitude = 120", debug.text);
-        Near(Vector(0, -56.5f, 0), horizon.localPosition);
+        Near(Vector(0, -56.5f, 0), horizon.localPosition, 0.01f);
         Assert.Equal(340f, horizon.localEulerAngles.z, 1f);
         Assert.True(logo.activeSelf && label.text == "3/3");
         water.SpendCharge();
@@ -76,16 +74,16 @@ public class CockpitTests : EngineTest
         var cam = Build<CameraFollow>("Camera", null, "Target", target, "Pivot", pivot);
         var change = Build<ChangeCamera>("Switch", null, "_camera", cam, "_externalTarget", target,
             "_externalPivot", pivot, "_interiorTarget", nose, "_interiorPivot", seat);
-        Frame();
-        Near(pivot.position, cam.transform.position);
+        Run(0.02f);
+        Near(pivot.position, cam.transform.position, 0.01f);
         cam.OnBeginDrag();
         Input.mousePosition = Vector(270, 0, 0); // 90 degrees
         Run(0.1f);
-        Near(Vector3.right, cam.transform.forward);
+        Near(Vector3.right, cam.transform.forward, 0.01f);
         cam.OnEndDrag();
         change.Switch();
-        Frame();
-        Near(Vector(-1, 0, 0), cam.transform.forward);
+        Run(0.02f);
+        Near(Vector(-1, 0, 0), cam.transform.forward, 0.01f);
         change.Switch();
         Assert.True(cam.Pivot == pivot && cam.Target == target);
     }
@@ -106,7 +104,7 @@ public class CockpitTests : EngineTest
         var exterior = new GameObject("Exterior");
         var planes = Build<PlaneSelector>("Planes", null, "_planes", models);
         var cockpit = Build<CockpitCamera>("Cockpit", null, "_cockpits", cockpits, "_exteriorCamera", exterior, "_planeSelector", planes);
-        Frame();
+        Run(0.02f);
         cockpit.SwitchCamera();
         Assert.True(cockpits[1].activeSelf && !exterior.activeSelf && !models[1].activeSelf && !models[0].activeSelf);
         cockpit.SwitchCamera();
@@ -115,7 +113,7 @@ public class CockpitTests : EngineTest
         var orbit = Build<OrbitCockpitCamera>("Orbit", cockpits[1]);
         System.Func<float> angle = () => Quaternion.Angle(Quaternion.identity, orbit.transform.localRotation);
         cockpit.SwitchCamera();
-        Frame();
+        Run(0.02f);
         orbit.OnBeginDrag();
         Input.mousePosition = Vector(270, 0, 0);
         orbit.OnDrag();
@@ -153,7 +151,7 @@ public class CockpitTests : EngineTest
         Assert.True(joystick.activeSelf && !tilt.enabled && paused.activeSelf && !menu.activeSelf);
         settings.SetTiltControl();
         pause.ResumeGame();
-        Frame();
+        Run(0.02f);
         Assert.True(Time.timeScale == 1 && !paused.activeSelf && !joystick.activeSelf && tilt.HorizontalTurn > 0.49f);
         button.Pause();
         pause.RestartMission();
@@ -177,7 +175,7 @@ public class CockpitTests : EngineTest
             if (field.FieldType == typeof(AudioSource)) { field.SetValue(sounds, go.AddComponent<AudioSource>()); }
         }
         go.SetActive(true);
-        Frame();
+        Run(0.02f);
         Assert.True(sounds.engineFull.pitch == 1.25f && sounds.engineFull.volume == 0.375f && sounds.engineIdle.volume == 0.125f);
         new WheelEvent { isRetracting = true }.OnStateEnter(null, default(AnimatorStateInfo), 0);
         Assert.True(!wheels.activeSelf && sounds.gearStart.isPlaying);
@@ -192,7 +190,7 @@ public class CockpitTests : EngineTest
         new WheelEvent().OnStateEnter(null, default(AnimatorStateInfo), 0);
         Assert.True(wheels.activeSelf);
         sounds.prop = true;
-        Frame();
+        Run(0.02f);
         Assert.True(sounds.engineIdle.pitch == 1.2f && sounds.engineFull.pitch == 1);
         sounds.engineFull.Play();
         sounds.Death();
@@ -207,7 +205,7 @@ public class CockpitTests : EngineTest
     {
         AudioSource sfx = Build<AudioSource>("Sfx"), music = Build<AudioSource>("Music"), radio = Build<AudioSource>("Radio");
         Build<SetSound>("SetSound", null, "Sound", sfx, "Music", music);
-        Frame();
+        Run(0.02f);
         Assert.True(PlayerPrefs.GetFloat("Sound") == 0.5f && music.volume == 0.5f);
         PlayerPrefs.SetFloat("Sound", 0.8f);
         var engine = Build<AudioSource>("Engine");
@@ -216,7 +214,7 @@ public class CockpitTests : EngineTest
         var volume = Build<VolumeSlider>("Volume", null, "_audioSources", new[] { radio });
         var slider = AddTo<Slider>(volume);
         var sound = AddTo<Slider>(Build<VolumeLoad>("Sound slider"));
-        Frame();
+        Run(0.02f);
         Assert.True(engine.volume == 0.4f && sfx.volume == 0.8f && slider.value == 0.8f && radio.volume == 0.8f && sound.value == 0.8f);
         volume.OnValueChanged(0.3f);
         Assert.True(PlayerPrefs.GetFloat("Sound") == 0.3f && radio.volume == 0.3f);
@@ -227,10 +225,10 @@ public class CockpitTests : EngineTest
     {
         var first = Inactive("Popup");
         Build<VideoPopup>("Video", null, "_videoPopup", first, "_once", false);
-        Frame();
+        Run(0.02f);
         var second = Inactive("Popup");
         Build<VideoPopup>("Video", null, "_videoPopup", second);
-        Frame();
+        Run(0.02f);
         Assert.True(first.activeSelf && !second.activeSelf);
     }
 
@@ -252,8 +250,8 @@ public class CockpitTests : EngineTest
         var motor = Build<MotorController>("Car", null, "Spline", spline, "MaxSpeed", 5f);
         var lift = Build<MetaDataController>("Lift", null, "Spline", spline, "Speed", 5f, "m_MaxHeight", 10f);
         Run(1);
-        Near(Vector(2.5f, 0, 0), motor.transform.position);
-        Near(Vector(5, 4, 0), lift.transform.position);
+        Near(Vector(2.5f, 0, 0), motor.transform.position, 0.01f);
+        Near(Vector(5, 4, 0), lift.transform.position, 0.01f);
         var junction = Build<MDJunctionControl>("Junction");
         junction.Toggle();
         Assert.True(junction.UseJunction);

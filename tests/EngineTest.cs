@@ -56,6 +56,29 @@ public abstract class EngineTest
         throw new System.ArgumentException("no field " + name);
     }
 
+    /// <summary>
+    /// A UI object carrying T.
+    /// </summary>
+    protected static T Widget<T>(string name) where T : Component
+    {
+        return new GameObject(name, typeof(RectTransform)).AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A wide ground box named "Ground" whose top is at the given height.
+    /// </summary>
+    protected static void Ground(float top)
+    {
+        GameObject ground = new GameObject("Ground");
+        ground.AddComponent<BoxCollider>().size = new Vector3(1000f, 1f, 1000f);
+        ground.transform.position = new Vector3(0f, top - 0.5f, 0f);
+    }
+
+    protected static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.5f)
+    {
+        Assert.True((expected - actual).magnitude < tolerance, "was " + actual);
+    }
+
     protected static GameObject Inactive(string name)
     {
         GameObject go = new GameObject(name);

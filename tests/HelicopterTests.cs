@@ -10,18 +10,6 @@ public class HelicopterTests : EngineTest
         return c;
     }
 
-    private static void Ground(float top)
-    {
-        var g = new GameObject("Ground");
-        g.AddComponent<BoxCollider>().size = new Vector3(1000f, 1f, 1000f);
-        g.transform.position = new Vector3(0f, top - 0.5f, 0f);
-    }
-
-    private static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.5f)
-    {
-        Assert.True((expected - actual).magnitude < tolerance, "was " + actual);
-    }
-
     private static void Keys(bool held, params KeyCode[] keys)
     {
         foreach (KeyCode key in keys) { Input.SetKey(key, held); }

@@ -34,7 +34,7 @@ public class MenuTests : EngineTest
         warn = Inactive("Warning");
     }
 
-    static T[] Widgets<T>(int n) where T : Component => System.Array.ConvertAll(new T[n], _ => new GameObject("W", typeof(RectTransform)).AddComponent<T>());
+    static T[] Widgets<T>(int n) where T : Component => System.Array.ConvertAll(new T[n], _ => Widget<T>("W"));
 
     static GameObject[] NewObjects(int n, bool on) => System.Array.ConvertAll(new GameObject[n], _ => { var go = new GameObject("O"); go.SetActive(on); return go; });
 

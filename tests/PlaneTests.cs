@@ -13,19 +13,17 @@ public class PlaneTests : EngineTest
 
     private static Airplane Plane(float throttle)
     {
-        var slider = new GameObject("Throttle", typeof(RectTransform)).AddComponent<Slider>();
+        var slider = Widget<Slider>("Throttle");
         slider.value = throttle;
         GameObject player = Inactive("Player");
         player.transform.position = Vector3.up * 100f;
         var plane = player.AddComponent<Airplane>();
-        Set(plane, "_throttleSlider", slider, "SpeedText", Label("Speed"), "AltitudeText", Label("Altitude"));
+        Set(plane, "_throttleSlider", slider, "SpeedText", Widget<Text>("Speed"), "AltitudeText", Widget<Text>("Altitude"));
         player.AddComponent<TiltControls>();
         player.SetActive(true);
         Input.acceleration = Hold(0f, 45f);
         return plane;
     }
-
-    private static Text Label(string name) => new GameObject(name, typeof(RectTransform)).AddComponent<Text>();
 
     private static GAircraft Aircraft(float y, params System.Type[] parts)
     {
@@ -42,9 +40,7 @@ public class PlaneTests : EngineTest
 
     private static BrakeController Brakes(float y)
     {
-        var ground = new GameObject("Ground").AddComponent<BoxCollider>();
-        ground.size = new Vector3(1000f, 1f, 1000f);
-        ground.center = Vector3.down * 0.5f;
+        Ground(0f);
         var go = new GameObject("Plane");
         go.transform.position = Vector3.up * y;
         go.AddComponent<Rigidbody>();
