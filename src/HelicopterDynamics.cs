@@ -86,6 +86,8 @@ public class HelicopterDynamics : MonoBehaviour
 		// Take care of the main body
 		transform.position = GetLandingPosition(newPosition);
 		transform.rotation = Quaternion.identity;
+		_posSpeed = Vector3.zero;
+		_rotSpeed = Vector3.zero;
 
 		// And the visual 
 		_stabilizer.rotation = newRotation;

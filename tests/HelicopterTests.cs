@@ -96,6 +96,26 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
+    public void Job5_TeleportAfterFlightStaysWhereItLanded()
+    {
+        Ground(3f);
+        var heli = Heli(out Transform stab);
+        heli.Forward = heli.Up = true;
+        heli.Yaw = 1f;
+        Run(3f);
+        heli.Forward = heli.Up = false;
+        heli.Yaw = 0f;
+        Run(0.02f);
+        heli.Teleport(new Vector3(60f, 100f, 60f), Quaternion.identity);
+        heli.GroundDetectionComponent.gameObject.SendMessage("OnTriggerEnter", Col(false));
+        Run(3f);
+        Near(new Vector3(60f, 3f, 60f), heli.transform.position, 0.001f);
+        heli.GroundDetectionComponent.gameObject.SendMessage("OnTriggerExit", Col(false));
+        Run(0.1f);
+        Assert.Equal(0f, Mathf.DeltaAngle(0f, stab.eulerAngles.y), 1);
+    }
+
+    [Fact]
     public void Job5_TeleportWithNothingBelowKeepsThePoint()
     {
         var heli = Heli(out Transform stab);
