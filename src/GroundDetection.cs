@@ -2,16 +2,17 @@ using UnityEngine;
 
 public class GroundDetection : MonoBehaviour
 {
-    private bool _grounded;
+    private int _grounded;
 
     public bool IsGrounded
     {
-        get { return _grounded; }
+        get { return _grounded > 0; }
     }
 
     /// <summary>
-    /// Trigger colliders are ignored. Each landing adds one to the landing count, and there must be
-    /// a TrasportAceAchievement in the scene.
+    /// Trigger colliders are ignored; the helicopter stays grounded until it leaves every collider
+    /// it touches. Each landing adds one to the landing count, and there must be a
+    /// TrasportAceAchievement in the scene.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
@@ -20,7 +21,7 @@ public class GroundDetection : MonoBehaviour
             return;
         }
 
-        _grounded = true;
+        _grounded++;
 
         TrasportAceAchievement achievementScript = FindObjectOfType<TrasportAceAchievement>();
         achievementScript.timesLanded++;
@@ -35,6 +36,6 @@ public class GroundDetection : MonoBehaviour
             return;
         }
 
-        _grounded = false;
+        _grounded--;
     }
 }

@@ -95,8 +95,9 @@ public class NativeGCMListener : MonoBehaviour
 	/// </summary>
 	IEnumerator savecodenow(string code){
 
-		WWW www = new WWW(vg_interstitial.houseadslink+"/androidpush.php?savedevicecode="+code+"&bid="+vg_interstitial.GBundleId+ "&deviceid=" + SystemInfo.deviceUniqueIdentifier);
-		yield return www;
+		using (WWW www = new WWW(vg_interstitial.houseadslink+"/androidpush.php?savedevicecode="+code+"&bid="+vg_interstitial.GBundleId+ "&deviceid=" + SystemInfo.deviceUniqueIdentifier)) {
+			yield return www;
+		}
 	}
 
 

@@ -34,17 +34,20 @@ public class NativeNotificationListener : MonoBehaviour
 	
 	void OnNotificationClicked( Dictionary<string,string> notification )
 	{
-		// Reading a missing "action" or "actioninfo" key from the dictionary throws.
-		if( notification["action"] == "opengame" )
+		// A missing "action" or "actioninfo" key reads as null.
+		string action, actioninfo;
+		notification.TryGetValue( "action", out action );
+		notification.TryGetValue( "actioninfo", out actioninfo );
+		if( action == "opengame" )
 		{
 			// The package name is escaped so it stays one query value.
-			Application.OpenURL( "market://details?id=" + System.Uri.EscapeDataString( notification["actioninfo"] ?? string.Empty ) );
+			Application.OpenURL( "market://details?id=" + System.Uri.EscapeDataString( actioninfo ?? string.Empty ) );
 			
-		}else if( notification["action"] == "openurl" )
+		}else if( action == "openurl" )
 		{
 			System.Uri uri;
 			// Only absolute http or https links are opened; any other scheme is ignored.
-			if( IsWebLink( notification["actioninfo"], out uri ) )
+			if( IsWebLink( actioninfo, out uri ) )
 				Application.OpenURL( uri.AbsoluteUri );
 		}
 		

@@ -23,13 +23,12 @@ public class ShadowCaster : MonoBehaviour
     {
         transform.position = shadowCasterLoc.transform.position;
         RaycastHit hit;
-        // The return value is ignored, so when the ray hits nothing, hit.point stays at its
-        // default zero vector.
-        Physics.Raycast(transform.position, lightDirection.transform.position, out hit, shadowDistance);
+        // When the ray hits nothing, the shadow is not moved to the zero hit point.
+        bool hasHit = Physics.Raycast(transform.position, lightDirection.transform.position, out hit, shadowDistance);
         shadows[curPlane].transform.localEulerAngles = new Vector3(0f, aircraft.transform.eulerAngles.y, 0f);
         // Lifting the shadow 0.25 above the hit point keeps it from clipping into the ground
         // surface.
-        shadow.transform.position = new Vector3(hit.point.x, hit.point.y + 0.25f, hit.point.z);
+        if (hasHit) shadow.transform.position = new Vector3(hit.point.x, hit.point.y + 0.25f, hit.point.z);
         // When the hit is more than 100 units from the caster, the shadow is pulled 10% toward its
         // parent each frame and takes the plane's full rotation.
         if (Vector3.Distance(shadow.transform.position, transform.position) > 100f)

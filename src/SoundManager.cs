@@ -80,21 +80,25 @@ public class SoundManager : MonoBehaviour {
 				gearMiddle.Play();
 			}
 
-			// Once gearTime has passed, the end sound plays and gear is cleared in the same frame,
-			// so the pitch fade runs for just one frame.
+			// Once gearTime has passed, the end sound plays and gear is cleared; the middle loop
+			// then fades out below over the following frames.
 			if (Time.time >= deployTime + gearTime) {
-                gearMiddle.pitch -= 1f * Time.deltaTime;
-                gearMiddle.volume -= 1f * Time.deltaTime * PlayerPrefs.GetFloat("Sound");
-				if (gearMiddle.pitch < 0) {
-					gearMiddle.Stop();
-				}
 				gearEnd.Play();
 				gear = false;
+			}
+		} else if (gearMiddle.isPlaying) {
+			gearMiddle.pitch -= 1f * Time.deltaTime;
+			gearMiddle.volume -= 1f * Time.deltaTime * PlayerPrefs.GetFloat("Sound");
+			if (gearMiddle.pitch < 0) {
+				gearMiddle.Stop();
 			}
 		}
 	}
 
 	public void Gear() {
+		// A faded middle loop starts again at full pitch and volume.
+		gearMiddle.pitch = 1f;
+		gearMiddle.volume = PlayerPrefs.GetFloat("Sound");
 		gearStart.Play();
 		gear = true;
 		deployTime = Time.time;

@@ -184,11 +184,13 @@ public class CockpitTests : EngineTest
         Run(0.2f);
         Assert.True(sounds.gearMiddle.isPlaying && !sounds.gearEnd.isPlaying);
         Run(2);
-        Assert.True(sounds.gearEnd.isPlaying);
+        Assert.True(sounds.gearEnd.isPlaying && sounds.gearMiddle.isPlaying);
+        Run(1);
+        Assert.False(sounds.gearMiddle.isPlaying);
         sounds.CheckPoint();
         Assert.True(sounds.checkPoint.isPlaying);
         new WheelEvent().OnStateEnter(null, default(AnimatorStateInfo), 0);
-        Assert.True(wheels.activeSelf);
+        Assert.True(wheels.activeSelf && sounds.gearMiddle.pitch == 1 && sounds.gearMiddle.volume == 0.5f);
         sounds.prop = true;
         Run(0.02f);
         Assert.True(sounds.engineIdle.pitch == 1.2f && sounds.engineFull.pitch == 1);

@@ -77,7 +77,7 @@ namespace UnityEngine
     /// <summary>
     /// A web request that a coroutine can wait on: an HTTP GET of the url, started at once.
     /// </summary>
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         private static readonly HttpClient _client = new HttpClient();
         private readonly Task _request;
@@ -93,6 +93,11 @@ namespace UnityEngine
         public string error { get; private set; }
         public bool isDone { get { return _request.IsCompleted; } }
         public override bool keepWaiting { get { return !isDone; } }
+
+        /// <summary>
+        /// The stand-in's request holds no native resources, so there is nothing to free.
+        /// </summary>
+        public void Dispose() { }
 
         private async Task Fetch()
         {
