@@ -22,8 +22,6 @@ public class Airbrake : MonoBehaviour
 
     void FixedUpdate()
 	{
-        float throttle = Mathf.Clamp01(_aircraft.Throttle);
-
         // Throttle 0 gives 0.04 and throttle 1 gives 0.01; Lerp clamps, so values outside 0 to 1
         // do the same.
         _rigidbody.drag = Mathf.Lerp(_maxDrag, _minDrag, _aircraft.Throttle);

@@ -19,10 +19,9 @@ public class SoundManager : MonoBehaviour {
 	private bool gear;
 
 	/// <summary>
-	/// isDead starts true and means "not yet crashed"; Death clears it so the crash plays only
-	/// once.
+	/// Death clears isAlive so the crash plays only once.
 	/// </summary>
-	private bool isDead = true;
+	private bool isAlive = true;
 
 	public bool prop;
 
@@ -109,8 +108,8 @@ public class SoundManager : MonoBehaviour {
 	/// is stopped.
 	/// </summary>
 	public void Death(bool water = false) {
-		if (isDead) {
-			isDead = false;
+		if (isAlive) {
+			isAlive = false;
             if (water)
             {
                 crashWater.Play();
