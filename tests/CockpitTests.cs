@@ -12,7 +12,7 @@ public class CockpitTests : EngineTest
     static Transform At(string name, float x, float y, float z) { var point = new GameObject(name).transform; point.position = Vector(x, y, z); return point; }
 
     [Fact]
-    public void Job13_InstrumentsAndWidgetsShowTheirState()
+    public void InstrumentsAndWidgetsShowTheirState()
     {
         var player = Inactive("Player");
         player.tag = "Player";
@@ -68,7 +68,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job14_FollowCameraDragsAndSwitches()
+    public void FollowCameraDragsAndSwitches()
     {
         Transform target = At("Target", 0, 0, 10), pivot = At("Pivot", 0, 0, -10), nose = At("Nose", -5, 0, 0), seat = At("Seat", 0, 0, 0);
         var cam = Build<CameraFollow>("Camera", null, "Target", target, "Pivot", pivot);
@@ -89,7 +89,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job14_PivotSelectCockpitToggleAndOrbit()
+    public void PivotSelectCockpitToggleAndOrbit()
     {
         Transform[] pivots = { At("P0", 0, 0, 0), At("P1", 3, 2, 1) };
         var cam = At("Cam", 9, 9, 9);
@@ -130,7 +130,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job19_PauseSettingsRestartAndHangar()
+    public void PauseSettingsRestartAndHangar()
     {
         Build<DontDestroyOnLoad>("GameManager").gameObject.AddComponent<GameManager>();
         SceneManager.LoadScene("Mission");
@@ -161,7 +161,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job20_EngineGearCrashAndCheckPointSounds()
+    public void EngineGearCrashAndCheckPointSounds()
     {
         PlayerPrefs.SetFloat("Sound", 0.5f);
         var go = Inactive("Visual models");
@@ -203,7 +203,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job20_VolumesDefaultSavedAndApplied()
+    public void VolumesDefaultSavedAndApplied()
     {
         AudioSource sfx = Build<AudioSource>("Sfx"), music = Build<AudioSource>("Music"), radio = Build<AudioSource>("Radio");
         Build<SetSound>("SetSound", null, "Sound", sfx, "Music", music);
@@ -223,7 +223,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job23_VideoPopupShownOnce()
+    public void VideoPopupShownOnce()
     {
         var first = Inactive("Popup");
         Build<VideoPopup>("Video", null, "_videoPopup", first, "_once", false);
@@ -235,7 +235,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job25_KeptObjectSurvivesSceneLoad()
+    public void KeptObjectSurvivesSceneLoad()
     {
         GameObject kept = Build<DontDestroyOnLoad>("Kept").gameObject, other = new GameObject("Other");
         SceneManager.LoadScene("Hangar");
@@ -243,7 +243,7 @@ public class CockpitTests : EngineTest
     }
 
     [Fact]
-    public void Job26_SplineMotorAxisAndMetadataHeight()
+    public void SplineMotorAxisAndMetadataHeight()
     {
         var spline = Build<CurvySpline>("Spline");
         Build<HeightMetadata>("CP0", spline.gameObject, "m_Height", 0.2f);

@@ -37,7 +37,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job4_UpClimbsForwardOnlyAirborneAndYawTurns()
+    public void UpClimbsForwardOnlyAirborneAndYawTurns()
     {
         var heli = Heli(out Transform stab);
         var ground = heli.GroundDetectionComponent.gameObject;
@@ -57,7 +57,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job4_PitchHeldWithinLimitsAndDownBackwardWhenAirborne()
+    public void PitchHeldWithinLimitsAndDownBackwardWhenAirborne()
     {
         var heli = Heli(out Transform stab);
         heli.Down = heli.Backward = true;
@@ -77,7 +77,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job5_TeleportLandsOnGroundBelowThenDescendsHalfASecond()
+    public void TeleportLandsOnGroundBelowThenDescendsHalfASecond()
     {
         Ground(0f);
         var heli = Heli(out Transform stab);
@@ -96,7 +96,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job5_TeleportAfterFlightStaysWhereItLanded()
+    public void TeleportAfterFlightStaysWhereItLanded()
     {
         Ground(3f);
         var heli = Heli(out Transform stab);
@@ -116,7 +116,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job5_TeleportWithNothingBelowKeepsThePoint()
+    public void TeleportWithNothingBelowKeepsThePoint()
     {
         var heli = Heli(out Transform stab);
         Ground(60f);
@@ -134,7 +134,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job6_ButtonsEaseFiftyUnitsAndThirtyDegreesKeysTiltModel()
+    public void ButtonsEaseFiftyUnitsAndThirtyDegreesKeysTiltModel()
     {
         var fake = Fake(out Transform model);
         fake.MoveUp();
@@ -151,7 +151,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job6_SpaceBeatsForwardAndReleasedKeysLevelModel()
+    public void SpaceBeatsForwardAndReleasedKeysLevelModel()
     {
         var fake = Fake(out Transform model);
         Transform t = fake.transform;
@@ -169,7 +169,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job11_BodyHitCrashesGearHitAndGroundTriggerGroundTriggersIgnored()
+    public void BodyHitCrashesGearHitAndGroundTriggerGroundTriggersIgnored()
     {
         var screen = Inactive("CrashScreen");
         Build<ConditionCrash>("Conditions", null, "_crashScreen", screen);
@@ -200,7 +200,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job12_CargoFallsFreeRaisesEventAfterTenSecondsHighDropEarnsFlag()
+    public void CargoFallsFreeRaisesEventAfterTenSecondsHighDropEarnsFlag()
     {
         int raised = 0;
         Build<CrashTrigger>("CrashTrigger").gameObject.AddComponent<CargoTrigger>().CargoEvent += () => raised++;
@@ -225,7 +225,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job12_GroundWithin150KeepsFlagOff()
+    public void GroundWithin150KeepsFlagOff()
     {
         Ground(0f);
         var heli = Build<DropCargoHeightCheck>("Helicopter");
@@ -238,7 +238,7 @@ public class HelicopterTests : EngineTest
     }
 
     [Fact]
-    public void Job24_ShadowWhereLightRayMeetsGroundAndTrailFadesInByHeight()
+    public void ShadowWhereLightRayMeetsGroundAndTrailFadesInByHeight()
     {
         var plane = new GameObject("Airplane");
         plane.transform.eulerAngles = new Vector3(10f, 40f, 0f);

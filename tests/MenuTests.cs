@@ -62,7 +62,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job15_HangarSelectsBuysAndPassesPlaneOn()
+    public void HangarSelectsBuysAndPassesPlaneOn()
     {
         Manager(1500);
         var hangar = MakeHangar();
@@ -81,7 +81,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job15_WrapsBothWaysAndTooLittleGoldBuysNothing()
+    public void WrapsBothWaysAndTooLittleGoldBuysNothing()
     {
         Manager(1000);
         var hangar = MakeHangar();
@@ -116,7 +116,7 @@ public class MenuTests : EngineTest
     static T Labels<T>(Text[] labels, int i) where T : Component => Build<T>("Labels", null, "_engineLabel", labels[i], "_frameLabel", labels[i + 1], "_gearsLabel", labels[i + 2]);
 
     [Fact]
-    public void Job16_UpgradeScreenShowsStatsAndBuysLevels()
+    public void UpgradeScreenShowsStatsAndBuysLevels()
     {
         Manager(150, new LandingMissionInfo { EngineRequirement = 5, FrameRequirement = 4, GearsRequirement = 3 });
         PlayerPrefsHelper.SetGearsLevel(2);
@@ -136,7 +136,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job16_TopLevelReadsMaxAndCannotBeBoughtFurther()
+    public void TopLevelReadsMaxAndCannotBeBoughtFurther()
     {
         Manager(5000);
         PlayerPrefsHelper.SetEngineLevel(5);
@@ -152,7 +152,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job17_ShopShowsPacksAndOnlyPaidPurchasesAddGold()
+    public void ShopShowsPacksAndOnlyPaidPurchasesAddGold()
     {
         Manager(0);
         var shop = Build<ShopScreen>("Shop", null, "_smallGoldLabel", texts[0], "_mediumGoldLabel", texts[1], "_bigGoldLabel", texts[2],
@@ -172,7 +172,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job18_WinScreenAwardsMedalsAndSavesGradesOnEachEnable()
+    public void WinScreenAwardsMedalsAndSavesGradesOnEachEnable()
     {
         Manager(50, new LandingMissionInfo { ID = 7, GoldReward = 300, SilverReward = 200, BronzeReward = 100 });
         Build<TimeGrading>("Timer", null, "_timeForA", 30f, "_timeForB", 60f);
@@ -232,7 +232,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job21_DeviceCodeIsSentToPushServerOnlyWithASenderId()
+    public void DeviceCodeIsSentToPushServerOnlyWithASenderId()
     {
         Assert.Matches("^/androidpush\\.php\\?savedevicecode=[0-9a-f]{32}&bid=com\\.ex\\.fly&deviceid="
             + SystemInfo.deviceUniqueIdentifier + "$", PushRequest("1234", 5000));
@@ -245,7 +245,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job21_ClickedNotificationOpensOnlyStoreAndWebLinks()
+    public void ClickedNotificationOpensOnlyStoreAndWebLinks()
     {
         Fresh(typeof(NativeNotificationListener));
         Build<NativeNotificationListener>("First");
@@ -258,7 +258,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job22_EachSocialButtonOpensItsPage()
+    public void EachSocialButtonOpensItsPage()
     {
         string[] opens = { Open + "https://www.facebook.com/ExampleStudio", Open + "https://instagram.com/example_studio/",
             Open + "https://twitter.com/examplestudio", Open + "market://search?q=pub:Ex Studio",

@@ -50,7 +50,7 @@ public class PlaneTests : EngineTest
     private static float Drag(Component c) => c.GetComponent<Rigidbody>().drag;
 
     [Fact]
-    public void Job1_TiltSteersPlaneAndThrottleSetsSpeed()
+    public void TiltSteersPlaneAndThrottleSetsSpeed()
     {
         Airplane plane = Plane(0.1f);
         Run(1f);
@@ -69,7 +69,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job1_FullThrottleHoldsHeightAndTiltIsClampedToLimits()
+    public void FullThrottleHoldsHeightAndTiltIsClampedToLimits()
     {
         Airplane plane = Plane(1f);
         Run(2f);
@@ -81,7 +81,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job2_BrakeStopsPlaneThenWinScreenOpensAndStopBrakingResumes()
+    public void BrakeStopsPlaneThenWinScreenOpensAndStopBrakingResumes()
     {
         Airplane plane = Plane(1f);
         GameObject win = Inactive("WinScreen");
@@ -99,7 +99,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job2_BrakingFreezesSteeringAndRebrakingStartsOver()
+    public void BrakingFreezesSteeringAndRebrakingStartsOver()
     {
         Airplane plane = Plane(1f);
         plane.Brake();
@@ -114,7 +114,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job3_CalibrateMakesCurrentHoldLevel()
+    public void CalibrateMakesCurrentHoldLevel()
     {
         var tilt = Plane(1f).GetComponent<TiltControls>();
         Input.acceleration = Hold(0f, 20f);
@@ -129,7 +129,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job7_ThrottleButtonsRiseToCapAndFallAndReplicaLags()
+    public void ThrottleButtonsRiseToCapAndFallAndReplicaLags()
     {
         GAircraft aircraft = Aircraft(0f, typeof(ThrottleControl));
         var control = aircraft.GetComponent<ThrottleControl>();
@@ -148,7 +148,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job7_UpBeatsDownIdleHoldsAndReplicaStaysWithin0To1()
+    public void UpBeatsDownIdleHoldsAndReplicaStaysWithin0To1()
     {
         GAircraft aircraft = Aircraft(0f, typeof(ThrottleControl));
         var control = aircraft.GetComponent<ThrottleControl>();
@@ -168,7 +168,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job8_AidsSetThrottleByHeightElevatorByPitchAndAssistRoll()
+    public void AidsSetThrottleByHeightElevatorByPitchAndAssistRoll()
     {
         GAircraft aircraft = Aided(50f);
         var body = aircraft.GetComponent<Rigidbody>();
@@ -187,7 +187,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job8_NoseUpHeightMidwayAndRollLimit()
+    public void NoseUpHeightMidwayAndRollLimit()
     {
         GAircraft aircraft = Aided(200f);
         var body = aircraft.GetComponent<Rigidbody>();
@@ -203,7 +203,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job9_DragFollowsThrottleAndGearAndBrakesOnlyNearGround()
+    public void DragFollowsThrottleAndGearAndBrakesOnlyNearGround()
     {
         GAircraft aircraft = Aircraft(0f, typeof(Rigidbody), typeof(Airbrake));
         Run(0.02f);
@@ -226,7 +226,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job9_BrakesUsePreviousStepPermissionAndKeepItWithoutGround()
+    public void BrakesUsePreviousStepPermissionAndKeepItWithoutGround()
     {
         BrakeController brakes = Brakes(7.9f);
         brakes.SetBrakeInput(0.5f);
@@ -251,7 +251,7 @@ public class PlaneTests : EngineTest
     }
 
     [Fact]
-    public void Job10_SpawnStabilizerLocksRotationForItsTimeThenGoes()
+    public void SpawnStabilizerLocksRotationForItsTimeThenGoes()
     {
         GameObject go = Inactive("Plane");
         var body = go.AddComponent<Rigidbody>();
